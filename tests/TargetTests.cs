@@ -34,11 +34,6 @@ public class TargetTests
 		return World.Add<tk2dSprite>(name, x, y, parent).gameObject;
 	}
 
-	static void Transparent(Component c)
-	{
-		c.GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
-	}
-
 	[Fact]
 	public void TowelRubsDirtAwayAndTicksOnceEveryPatchIsClean()
 	{
@@ -63,82 +58,69 @@ public class TargetTests
 		Assert.True(towel.tickGO.activeSelf);
 	}
 
+	/// <summary>
+	/// The tool fades the target, and its BehindGO where it has one, from one alpha to the other over
+	/// two seconds of contact (half way after one), then ticks; sound: the slot that plays on contact.
+	/// </summary>
+	static void Fades<T>(Constant.TOOLS kind, float from, float to, int sound = -1, bool tip = false, bool behind = false) where T : Component, new()
+	{
+		T target;
+		ToolInfo tool = Use<T>(kind, out target, t => {
+			t.GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, from);
+			if (behind)
+				typeof(T).GetField("BehindGO").SetValue(t, Sprite("Behind"));
+		}, tip);
+		Assert.True(sound < 0 || World.Playing(sound));
+		Engine.Run(1f);
+		Assert.InRange(Alpha(target), 0.4f, 0.6f);
+		Assert.False(tool.tickGO.activeSelf);
+		Engine.Run(1.1f);
+		Assert.Equal(to, Alpha(target));
+		if (behind)
+			Assert.Equal(to, Alpha(GameObject.Find("Behind").transform));
+		Assert.True(tool.tickGO.activeSelf);
+	}
+
 	[Fact]
 	public void TowelWipesARunnyNose()
 	{
-		RunningNose nose;
-		ToolInfo towel = Use(Constant.TOOLS.TOWEL, out nose);
-		Engine.Run(2.1f);
-		Assert.Equal(0f, Alpha(nose));
-		Assert.True(towel.tickGO.activeSelf);
+		Fades<RunningNose>(Constant.TOOLS.TOWEL, 1f, 0f);
 	}
 
 	[Fact]
 	public void HairBrushClearsHair()
 	{
-		Hairs hair;
-		ToolInfo brush = Use(Constant.TOOLS.HAIR_BRUSH, out hair, h => h.BehindGO = Sprite("Behind"), true);
-		Assert.True(World.Playing(3));
-		Engine.Run(2.1f);
-		Assert.Equal(0f, Alpha(hair));
-		Assert.Equal(0f, Alpha(hair.BehindGO.transform));
-		Assert.True(brush.tickGO.activeSelf);
+		Fades<Hairs>(Constant.TOOLS.HAIR_BRUSH, 1f, 0f, 3, true, true);
 	}
 
 	[Fact]
 	public void BlushBrushFadesBlushIn()
 	{
-		Blushon blush;
-		ToolInfo brush = Use(Constant.TOOLS.BLUSHON, out blush, b => { b.BehindGO = Sprite("Behind"); Transparent(b); }, true);
-		Assert.True(World.Playing(2));
-		Engine.Run(1f);
-		Assert.InRange(Alpha(blush), 0.4f, 0.6f);
-		Engine.Run(1.1f);
-		Assert.Equal(1f, Alpha(blush));
-		Assert.Equal(1f, Alpha(blush.BehindGO.transform));
-		Assert.True(brush.tickGO.activeSelf);
+		Fades<Blushon>(Constant.TOOLS.BLUSHON, 0f, 1f, 2, true, true);
 	}
 
 	[Fact]
 	public void LipstickFadesLipsIn()
 	{
-		Lips lips;
-		ToolInfo lipstick = Use(Constant.TOOLS.LIPSTICK, out lips, l => { l.BehindGO = Sprite("Behind"); Transparent(l); }, true);
-		Engine.Run(2.1f);
-		Assert.Equal(1f, Alpha(lips));
-		Assert.True(lipstick.tickGO.activeSelf);
+		Fades<Lips>(Constant.TOOLS.LIPSTICK, 0f, 1f, 2, true, true);
 	}
 
 	[Fact]
 	public void RazorShavesTheBeard()
 	{
-		Beard beard;
-		ToolInfo razor = Use(Constant.TOOLS.SHAVING_RAZOR, out beard, b => b.BehindGO = Sprite("Behind"), true);
-		Assert.True(World.Playing(5));
-		Engine.Run(2.1f);
-		Assert.Equal(0f, Alpha(beard));
-		Assert.True(razor.tickGO.activeSelf);
+		Fades<Beard>(Constant.TOOLS.SHAVING_RAZOR, 1f, 0f, 5, true, true);
 	}
 
 	[Fact]
 	public void HairSprayFadesHairWithItsSound()
 	{
-		HairMale hair;
-		ToolInfo spray = Use(Constant.TOOLS.HAIR_SPRAY, out hair, null, true);
-		Assert.True(World.Playing(6));
-		Engine.Run(2.1f);
-		Assert.Equal(0f, Alpha(hair));
-		Assert.True(spray.tickGO.activeSelf);
+		Fades<HairMale>(Constant.TOOLS.HAIR_SPRAY, 1f, 0f, 6, true);
 	}
 
 	[Fact]
 	public void IceBagFadesABruise()
 	{
-		Bruise bruise;
-		ToolInfo iceBag = Use(Constant.TOOLS.ICEBAG, out bruise);
-		Engine.Run(2.1f);
-		Assert.Equal(0f, Alpha(bruise));
-		Assert.True(iceBag.tickGO.activeSelf);
+		Fades<Bruise>(Constant.TOOLS.ICEBAG, 1f, 0f, 2);
 	}
 
 	[Fact]

@@ -56,7 +56,7 @@ namespace UnityEngine
 	public static class Application
 	{
 		public static RuntimePlatform platform { get; set; }
-		public static string loadedLevelName { get; internal set; }
+		public static string loadedLevelName { get; internal set; } = "";
 
 		/// <summary>The level is loaded at the end of the frame.</summary>
 		public static void LoadLevel(string name) { Engine.pendingLevel = name; }
