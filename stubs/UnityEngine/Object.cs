@@ -83,8 +83,9 @@ namespace UnityEngine
 			T component = new T();
 			component.gameObject = this;
 			components.Add(component);
-			if (component is MonoBehaviour)
-				Engine.Send(component, "Awake", null);
+			MonoBehaviour behaviour = component as MonoBehaviour;
+			if (behaviour != null)
+				Engine.Send(behaviour, "Awake", null);
 			return component;
 		}
 
