@@ -98,7 +98,10 @@ public class ToolTests
 		Input.mousePosition = new Vector3(80f, 0f, 0f);
 		Engine.Run(0.2f);
 		World.Release();
-		Assert.Equal(new[] { "start 10", "long", "move 30", "move 0", "end", "start 40", "move 40", "end" }, touch.Calls);
+		Input.SetMouseButton(0, true);
+		Engine.Frame();
+		World.Release();
+		Assert.Equal(new[] { "start 10", "long", "move 30", "move 0", "end", "start 40", "move 40", "end", "start 80", "end" }, touch.Calls);
 	}
 
 	[Fact]
