@@ -388,6 +388,7 @@ public class TargetTests
 		Assert.True(music.isPlaying);
 		Engine.Frame();
 		Assert.False(music.isPlaying || music.loop);
+		Assert.Equal(Vector3.one, gramophone.child.transform.localScale);
 		Assert.True(tool.tickGO.activeSelf);
 		Assert.Equal(0f, Alpha(gramophone));
 		Assert.Equal(0f, Alpha(gramophone.child.transform));
