@@ -53,10 +53,9 @@ public class Bandage : MonoBehaviour {
 
     IEnumerator moveToPosition(ToolInfo info)
     {
-        // Slides right by MoveMargin in local x. The z value here is read from the world position
-        // while the move is local.
+        // Slides right by MoveMargin in local x.
         Vector3 pos1 = new Vector3(transform.localPosition.x + MoveMargin,
-               transform.localPosition.y, transform.position.z);
+               transform.localPosition.y, transform.localPosition.z);
 
         iTween.MoveTo(gameObject, iTween.Hash("position", pos1,
            "time", 0.6f,

@@ -23,7 +23,7 @@ public class Cage : MonoBehaviour
     {
         ToolInfo toolInfo = collider.gameObject.GetComponent<ToolInfo>();
         // isMoved is not checked here, so every touch drops the tool again and recolours the cage.
-        // The coroutine ignores touches only after the tween finishes.
+        // The coroutine ignores touches once the first drop has started.
         if (toolInfo != null && toolInfo.SelectedTool.ToString().Equals(Constant.TOOLS.CAGE.ToString()))
         {
             GO.GetComponent<ToolTouchHandler>().backToOrignalPos();
@@ -34,17 +34,17 @@ public class Cage : MonoBehaviour
 
     IEnumerator moveToPosition(ToolInfo info)
     {
-        // isMoved becomes true only when the tween ends. Until then, each new touch starts another
-        // drop and another tick.
+        // isMoved is set as the drop starts, so a touch during the drop starts no second drop or tick.
         if (!isMoved)
         {
+            isMoved = true;
             if (GameObject.FindGameObjectWithTag("SoundsManager") != null &&
         GameObject.FindGameObjectWithTag("SoundsManager").GetComponent<SoundManager>() != null)
             {
                 GameObject.FindGameObjectWithTag("SoundsManager").GetComponent<SoundManager>().Cagein();
             }
             Vector3 pos1 = new Vector3(transform.localPosition.x,
-                       transform.localPosition.y - MoveMargin, transform.position.z);
+                       transform.localPosition.y - MoveMargin, transform.localPosition.z);
 
             iTween.MoveTo(gameObject, iTween.Hash("position", pos1,
                "time", 1f,
@@ -59,8 +59,7 @@ public class Cage : MonoBehaviour
     }
 
     /// <summary>
-    /// iTween calls this by name as the oncomplete callback. Renaming it stops isMoved from ever
-    /// being set.
+    /// iTween calls this by name as the oncomplete callback.
     /// </summary>
     void MoveInComplete()
     {

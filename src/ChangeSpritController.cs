@@ -29,8 +29,12 @@ public class ChangeSpritController : MonoBehaviour
 		RaycastHit hit;
 		if (Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit))
 		{
-			// Assumes anything hit by the ray carries a tk2dSprite.
+			// A hit without a tk2dSprite changes nothing.
 			tk2dSprite tk = hit.collider.gameObject.GetComponent<tk2dSprite>();
+			if (tk == null)
+			{
+				return;
+			}
 			tk2dSpriteDefinition def = tk.CurrentSprite;
 			string spriteName = def.name;
 			GO.SetSprite(spriteName);

@@ -40,13 +40,13 @@ public class Crown : MonoBehaviour {
 
 	private IEnumerator moveCrownToPosition(ToolInfo info)
 	{
-		// isMoved is only set by the iTween oncomplete callback, so a second entry during the 0.6
-		// s slide starts another slide and can tick twice.
+		// isMoved is set as the slide starts, so a second entry during the 0.6 s slide starts no
+		// other slide or tick.
 		if(!isMoved)
 		{
-			// Local x and y, but z comes from world position; with MoveMargin 70 a piece at local
-			// y 100 ends at y 170.
-			Vector3 pos1 = new Vector3(transform.localPosition.x, transform.localPosition.y + MoveMargin, transform.position.z);
+			isMoved = true;
+			// With MoveMargin 70 a piece at local y 100 ends at y 170.
+			Vector3 pos1 = new Vector3(transform.localPosition.x, transform.localPosition.y + MoveMargin, transform.localPosition.z);
 			iTween.MoveTo(gameObject, iTween.Hash("position", pos1,"time", 0.6F, "islocal", true,
 		 									"easetype", iTween.EaseType.linear, "oncomplete", "MoveInComplete"));
 			yield return new WaitForSeconds(0.6f);
@@ -60,7 +60,8 @@ public class Crown : MonoBehaviour {
 	{
 		if(!isMoved)
 		{
-			Vector3 pos1 = new Vector3(transform.localPosition.x, transform.localPosition.y + MoveMargin, transform.position.z);
+			isMoved = true;
+			Vector3 pos1 = new Vector3(transform.localPosition.x, transform.localPosition.y + MoveMargin, transform.localPosition.z);
 			iTween.MoveTo(gameObject, iTween.Hash("position", pos1,"time", 0.6F, "islocal", true,
 		 									"easetype", iTween.EaseType.linear, "oncomplete", "MoveInComplete"));
 			yield return new WaitForSeconds(0.6f);

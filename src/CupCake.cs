@@ -44,7 +44,7 @@ public class CupCake : MonoBehaviour {
 
 	private IEnumerator moveToPositionAndAnimate(ToolInfo info)
 	{
-		Vector3 pos1 = new Vector3(transform.localPosition.x + MoveMargin, transform.localPosition.y, transform.position.z);
+		Vector3 pos1 = new Vector3(transform.localPosition.x + MoveMargin, transform.localPosition.y, transform.localPosition.z);
 	
 		iTween.MoveTo(gameObject, iTween.Hash("position", pos1,"time", 0.4F, "islocal", true,
 		 									"easetype", iTween.EaseType.linear, "oncomplete", "MoveInComplete"));

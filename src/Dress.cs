@@ -41,11 +41,11 @@ public class Dress : MonoBehaviour {
 
 	private IEnumerator moveToPosition(ToolInfo info)
 	{
-		// Entries during the 0.6 s slide pass this check because isMoved is set only by
-		// MoveInComplete.
+		// isMoved is set as the slide starts, so entries during the 0.6 s slide stop here.
 		if(!isMoved)
 		{
-			Vector3 pos1 = new Vector3(transform.localPosition.x + MoveMargin, transform.localPosition.y, transform.position.z);
+			isMoved = true;
+			Vector3 pos1 = new Vector3(transform.localPosition.x + MoveMargin, transform.localPosition.y, transform.localPosition.z);
 			iTween.MoveTo(gameObject, iTween.Hash("position", pos1,"time", 0.6F, "islocal", true,
 		 									"easetype", iTween.EaseType.linear, "oncomplete", "MoveInComplete"));
 			yield return new WaitForSeconds(0.6f);

@@ -34,6 +34,10 @@ public class DressItem : MonoBehaviour
 		if (Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit))
 		{
 			tk2dSprite tk = hit.collider.gameObject.GetComponent<tk2dSprite>();
+			if (tk == null)
+			{
+				return;
+			}
 			Debug.Log("tk.name = " + tk.name);
 			if (tk.name.Equals(spriteName[0]))
 			{
@@ -71,6 +75,10 @@ public class DressItem : MonoBehaviour
 		if (Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit))
 		{
 			tk2dSprite tk = hit.collider.gameObject.GetComponent<tk2dSprite>();
+			if (tk == null)
+			{
+				yield break;
+			}
 			Debug.Log("tk.name = " + tk.name);
 			if (tk.name.Equals(spriteName[0]))
 			{

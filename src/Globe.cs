@@ -85,7 +85,7 @@ public class Globe : MonoBehaviour {
 
 	private IEnumerator moveToPosition(ToolInfo info)
 	{
-		Vector3 pos1 = new Vector3(transform.localPosition.x + MoveMargin, transform.localPosition.y, transform.position.z);
+		Vector3 pos1 = new Vector3(transform.localPosition.x + MoveMargin, transform.localPosition.y, transform.localPosition.z);
 		
 	
 		iTween.MoveTo(gameObject, iTween.Hash("position", pos1,"time", 0.6F, "islocal", true,

@@ -11,6 +11,7 @@ public class Gloves : MonoBehaviour {
 	public Color hideColor;
 	public Color ShowColor;
 	bool isMoved;
+	bool isMoving;
 	void Start () 
 	{
 		GetComponent<tk2dSprite>().color = hideColor;
@@ -19,10 +20,11 @@ public class Gloves : MonoBehaviour {
 	void OnTriggerEnter(Collider collider) 
 	{
 		ToolInfo info = collider.gameObject.GetComponent<ToolInfo>();
-		// The isMoved check here still lets repeat entries through during the 0.6 s slide, since
-		// the flag is set only when it ends.
-		if(info != null && info.SelectedTool.ToString().Equals(Constant.TOOLS.GLOVES.ToString()) && !isMoved)
+		// isMoved is set only when the slide ends, so isMoving stops repeat entries during the 0.6 s
+		// slide.
+		if(info != null && info.SelectedTool.ToString().Equals(Constant.TOOLS.GLOVES.ToString()) && !isMoved && !isMoving)
 		{
+			isMoving = true;
 			if(GameObject.FindGameObjectWithTag("SoundsManager") != null && GameObject.FindGameObjectWithTag("SoundsManager").GetComponent<SoundManager>() != null)
 			{
 				GameObject.FindGameObjectWithTag("SoundsManager").GetComponent<SoundManager>().DressChange();
@@ -38,7 +40,7 @@ public class Gloves : MonoBehaviour {
 		if(!isMoved)
 		{
 			// Default MoveMargin 40 slides a glove from local x 10 to x 50.
-			Vector3 pos1 = new Vector3(transform.localPosition.x + MoveMargin, transform.localPosition.y, transform.position.z);
+			Vector3 pos1 = new Vector3(transform.localPosition.x + MoveMargin, transform.localPosition.y, transform.localPosition.z);
 		
 			iTween.MoveTo(gameObject, iTween.Hash("position", pos1,"time", 0.6F, "islocal", true,
 		 									"easetype", iTween.EaseType.linear, "oncomplete", "MoveInComplete"));

@@ -24,8 +24,8 @@ public class Gramophone : MonoBehaviour {
 	void OnTriggerEnter(Collider collider) 
 	{
 		ToolInfo info = collider.gameObject.GetComponent<ToolInfo>();
-		// Unlike other pieces there is no isMoved guard here, so repeat entries during the 11 s
-		// sequence each start a coroutine.
+		// Unlike other pieces there is no isMoved guard here, so repeat entries each start a
+		// coroutine, which does nothing once the sequence has started.
 		if(info != null && info.SelectedTool.ToString().Equals(Constant.TOOLS.GRAMOPHONE.ToString()))
 		{
 			GO.GetComponent<ToolTouchHandler>().backToOrignalPos();
@@ -39,8 +39,9 @@ public class Gramophone : MonoBehaviour {
 	{
 		if(!isMoved)
 		{
+			isMoved = true;
 			// Moves down, not up, by MoveMargin over 1 s.
-			Vector3 pos1 = new Vector3(transform.localPosition.x, transform.localPosition.y - MoveMargin, transform.position.z);
+			Vector3 pos1 = new Vector3(transform.localPosition.x, transform.localPosition.y - MoveMargin, transform.localPosition.z);
 		
 			iTween.MoveTo(gameObject, iTween.Hash("position", pos1,"time", 1F, "islocal", true,
 		 									"easetype", iTween.EaseType.linear, "oncomplete", "MoveInComplete"));
@@ -61,10 +62,6 @@ public class Gramophone : MonoBehaviour {
 			{
 				GameObject.FindGameObjectWithTag("SoundsManager").GetComponent<SoundManager>().DisableGramophone();
 			}
-
-			// Set only after the full sequence, so isMoved guards later coroutines, not ones
-			// already running.
-			isMoved = true;
 
 			info.UpdateTickWithAnim();
 

@@ -64,6 +64,7 @@ public class Potion : MonoBehaviour {
 		yield return new WaitForSeconds(0.6f);
 		drop.SetActive(true);
 		drop1.SetActive(true);
+		Vector3 drop1Pos=drop1.transform.position;
 		// Each pass is 0.3 + 0.2 + 0.04 s, so ten drops take about 5.4 s. drop1 falls 40 units,
 		// drop falls 10.
 		for(int i=0;i< 10 ;i++)
@@ -83,10 +84,10 @@ public class Potion : MonoBehaviour {
 			
 			drop.GetComponent<tk2dSprite>().color=hideColor;
 			drop1.GetComponent<tk2dSprite>().color=hideColor;
-			// The drops are hidden first, then snapped back up by the same distance they fell,
-			// ready for the next pass.
+			// The drops are hidden first, then snapped back up to where they started, ready for the
+			// next pass.
 			iTween.MoveTo(drop, new Vector3(drop.transform.position.x, drop.transform.position.y+10, drop.transform.position.z), 0.01f);
-			iTween.MoveTo(drop1, new Vector3(drop1.transform.position.x, drop1.transform.position.y+40, drop1.transform.position.z), 0.01f);
+			iTween.MoveTo(drop1, drop1Pos, 0.01f);
 			yield return new WaitForSeconds(0.04f);
 		}
 		yield return new WaitForSeconds(0.5f);

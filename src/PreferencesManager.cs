@@ -35,11 +35,12 @@ public class PreferencesManager {
 	int getBestScore()
 	{
 		int score=PlayerPrefs.GetInt(Constant.ScoreKey, 0);
-		if(score > Score)
+		if(Score > score)
 		{
 			PlayerPrefs.SetInt(Constant.ScoreKey, Score);
+			score=Score;
 		}
-		return 0;
+		return score;
 	}
 
 	/// <summary>

@@ -25,7 +25,7 @@ public class Saddle : MonoBehaviour {
 	{
 		ToolInfo info=collider.gameObject.GetComponent<ToolInfo>();
 		// There is no isMoved check here, so the sound, the snap back and the coroutine run on
-		// every entry. The coroutine itself skips the move once isMoved is set.
+		// every entry. The coroutine itself skips the move once isMoved is set as the slide starts.
 		if(info!=null && (info.SelectedTool.ToString()).Equals(Constant.TOOLS.SADDLE.ToString()))
 		{
 			if(GameObject.FindGameObjectWithTag("SoundsManager")!=null)
@@ -45,8 +45,8 @@ public class Saddle : MonoBehaviour {
 	{
 		if(!isMoved)
 		{
-			// This mixes local x/y with world z while "islocal" is true.
-			Vector3 pos1=new Vector3(transform.localPosition.x, transform.localPosition.y-MoveMargin, transform.position.z);
+			isMoved=true;
+			Vector3 pos1=new Vector3(transform.localPosition.x, transform.localPosition.y-MoveMargin, transform.localPosition.z);
 			iTween.MoveTo(gameObject, iTween.Hash("position", pos1, "time", 0.6f,"islocal", true, "easetype", iTween.EaseType.linear,"oncomplete","MoveInComplete"));
 			yield return new WaitForSeconds(0.6f);
 			info.UpdateTickWithAnim();
@@ -56,8 +56,7 @@ public class Saddle : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Called through iTween's oncomplete message after the slide; only from then on are repeat
-	/// entries inert.
+	/// Called through iTween's oncomplete message after the slide.
 	/// </summary>
 	void MoveInComplete()
 	{

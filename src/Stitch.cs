@@ -25,9 +25,8 @@ public class Stitch : MonoBehaviour {
 		ToolInfo info=collider.gameObject.transform.parent.gameObject.GetComponent<ToolInfo>();
 		if(info!=null)
 		{
-			// There is no isDone guard, so each re-entry plays the sound and re-runs the
-			// completion check.
-			if((info.SelectedTool.ToString()).Equals(Constant.TOOLS.THREAD.ToString()))
+			// isDone stops a re-entry from playing the sound and re-running the completion check.
+			if((info.SelectedTool.ToString()).Equals(Constant.TOOLS.THREAD.ToString()) && !isDone)
 			{
 				GetComponent<tk2dSprite>().color=ShowColor;
 				if(TargerGO!=null && TargerGO.GetComponent<tk2dSprite>()!=null)
@@ -55,8 +54,7 @@ public class Stitch : MonoBehaviour {
 		}
 		if(count== arrrays.Length)
 		{
-			// Once every sibling is done, each later re-entry sends the tool back, ticks again and
-			// restarts hideScar.
+			// Only the stitch done last gets here, so the tool returns and ticks once.
 			GO.GetComponent<ToolTouchHandler>().backToOrignalPos();
 			info.UpdateTickWithAnim();
 			StartCoroutine(hideScar());

@@ -45,6 +45,7 @@ public class TestTube : MonoBehaviour {
 		yield return new WaitForSeconds(0.6f);
 		
 		drop.SetActive(true);
+		Vector3 dropPos=drop.transform.position;
 		// Each drip takes 0.2 + 0.04 s, shorter than the 0.3 s fall tween. Ten drips take about
 		// 2.4 s.
 		for(int i=0;i< 10 ;i++)
@@ -59,9 +60,8 @@ public class TestTube : MonoBehaviour {
 			yield return new WaitForSeconds(0.2f);
 			
 			drop.GetComponent<tk2dSprite>().color=hideColor;
-			// This returns the drop by the same 50 units, based on wherever the fall tween has
-			// reached by now.
-			iTween.MoveTo(drop, new Vector3(drop.transform.position.x, drop.transform.position.y+50, drop.transform.position.z), 0.01f);
+			// This returns the drop to where it started, wherever the fall tween has reached by now.
+			iTween.MoveTo(drop, dropPos, 0.01f);
 			yield return new WaitForSeconds(0.04f);
 		}
 		yield return new WaitForSeconds(0.5f);

@@ -90,9 +90,9 @@ public abstract class TouchHandler : MonoBehaviour
     {
         if (cam != null)
         {
-            // This casts from the raw screen position along +z, with no camera ray, unlike
-            // GetTouchedGameObj. It returns null rather than an empty array when nothing is hit.
-            RaycastHit[] hits = Physics.RaycastAll(tapPosition, Vector3.forward, cam.far);
+            // Casts the camera ray, like GetTouchedGameObj. It returns null rather than an empty
+            // array when nothing is hit.
+            RaycastHit[] hits = Physics.RaycastAll(cam.ScreenPointToRay(tapPosition), cam.far);
             if (hits.Length > 0)
             {
                 GameObject[] goArray = new GameObject[hits.Length];
@@ -158,13 +158,12 @@ public abstract class TouchHandler : MonoBehaviour
         else if (!Input.GetMouseButton(0))
         {
             // OnTouchEnd is called only once per release, because the reset clears touchStarted
-            // before the callback runs.
+            // after the callback runs.
             if (touchStarted || touchIsMoving)
             {
-                // State is reset before OnTouchEnd, so the touchType passed to the callback is
-                // already TouchNormal.
-                ResetAllVarOnTouchEnd();
+                // State is reset after OnTouchEnd, so the callback gets this touch's type.
                 OnTouchEnd(currMousePos, duration, touchType);
+                ResetAllVarOnTouchEnd();
             }
         }
     }

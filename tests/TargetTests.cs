@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -27,6 +28,18 @@ public class TargetTests
 	static float Alpha(Component c)
 	{
 		return c.GetComponent<tk2dSprite>().color.a;
+	}
+
+	/// <summary>The tool is used again while its target is still moving; the target's move and the tick happen once.</summary>
+	static void Again(ToolInfo tool, Component target)
+	{
+		World.Release();
+		World.Drag(tool, 500f, target.transform.position.y);
+	}
+
+	static int Ticks(ToolInfo tool)
+	{
+		return GA.Events.Count(e => e == "Level1:" + tool.SelectedTool + ":Completed");
 	}
 
 	static GameObject Sprite(string name, float x = 0f, float y = 0f, Transform parent = null)
@@ -170,9 +183,14 @@ public class TargetTests
 		Saddle saddle;
 		ToolInfo tool = Use(Constant.TOOLS.SADDLE, out saddle);
 		Assert.True(World.Playing(4));
-		Engine.Run(0.6f);
+		Engine.Run(0.3f);
+		Again(tool, saddle);
+		Engine.Run(0.22f);
 		Assert.Equal(330f, saddle.transform.localPosition.y, 3);
 		Assert.True(tool.tickGO.activeSelf);
+		Engine.Run(1f);
+		Assert.Equal(330f, saddle.transform.localPosition.y, 3);
+		Assert.Equal(1, Ticks(tool));
 	}
 
 	[Fact]
@@ -183,9 +201,13 @@ public class TargetTests
 		Assert.True(World.Playing(13));
 		Engine.Run(0.4f);
 		Assert.True(cage.transform.localPosition.y < 350f);
-		Engine.Run(0.6f);
+		Again(tool, cage);
+		Engine.Run(0.52f);
 		Assert.Equal(350f, cage.transform.localPosition.y, 3);
 		Assert.True(tool.tickGO.activeSelf);
+		Engine.Run(1f);
+		Assert.Equal(350f, cage.transform.localPosition.y, 3);
+		Assert.Equal(1, Ticks(tool));
 	}
 
 	[Fact]
@@ -238,6 +260,10 @@ public class TargetTests
 		Assert.True(scar.activeSelf);
 		Engine.Frame();
 		Assert.False(scar.activeSelf);
+		World.Release();
+		World.Drag(thread);
+		Engine.Run(2f);
+		Assert.Equal(1, Ticks(thread));
 	}
 
 	[Fact]
@@ -384,7 +410,8 @@ public class TargetTests
 		Assert.True(music.isPlaying && music.loop);
 		Engine.Run(0.5f);
 		Assert.True(gramophone.child.transform.localScale.y > 1f);
-		Engine.Run(9.48f);
+		Again(tool, gramophone);
+		Engine.Run(9.4f);
 		Assert.True(music.isPlaying);
 		Engine.Frame();
 		Assert.False(music.isPlaying || music.loop);
@@ -392,6 +419,10 @@ public class TargetTests
 		Assert.True(tool.tickGO.activeSelf);
 		Assert.Equal(0f, Alpha(gramophone));
 		Assert.Equal(0f, Alpha(gramophone.child.transform));
+		Engine.Run(2f);
+		Assert.Equal(370f, gramophone.transform.localPosition.y, 3);
+		Assert.False(music.isPlaying);
+		Assert.Equal(1, Ticks(tool));
 	}
 
 	[Fact]

@@ -23,7 +23,7 @@ public class ToolTests
 
 		protected override void OnTouchMoved(Vector3 tapPosition, Vector3 deltaMove, float duration, ScreenTouchType touchType) { Calls.Add("move " + deltaMove.x); }
 
-		protected override void OnTouchEnd(Vector3 tapPosition, float duration, ScreenTouchType touchType) { Calls.Add("end"); }
+		protected override void OnTouchEnd(Vector3 tapPosition, float duration, ScreenTouchType touchType) { Calls.Add("end " + touchType); }
 
 		protected override void OnTouchLong() { Calls.Add("long"); }
 	}
@@ -101,7 +101,7 @@ public class ToolTests
 		Input.SetMouseButton(0, true);
 		Engine.Frame();
 		World.Release();
-		Assert.Equal(new[] { "start 10", "long", "move 30", "move 0", "end", "start 40", "move 40", "end", "start 80", "end" }, touch.Calls);
+		Assert.Equal(new[] { "start 10", "long", "move 30", "move 0", "end TouchLong", "start 40", "move 40", "end TouchNormal", "start 80", "end TouchNormal" }, touch.Calls);
 	}
 
 	[Fact]
@@ -111,6 +111,7 @@ public class ToolTests
 		Recorder touch = World.Add<Recorder>("Touch", 0f, 0f);
 		touch.Cam = Camera.main;
 		GameObject near = World.Make("Near", 200f, 200f), far = World.Make("Far", 200f, 200f);
+		near.transform.position = new Vector3(200f, 200f, -5f);
 		far.transform.position = new Vector3(200f, 200f, 5f);
 		World.Box(far);
 		World.Box(near);

@@ -68,17 +68,17 @@ namespace UnityEngine
 		/// <summary>The nearest hit.</summary>
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
 		{
-			hitInfo = RaycastAll(ray.origin, ray.direction, maxDistance).OrderBy(h => h.distance).FirstOrDefault();
+			hitInfo = RaycastAll(ray, maxDistance).OrderBy(h => h.distance).FirstOrDefault();
 			return hitInfo.collider != null;
 		}
 
-		public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction, float maxDistance)
+		public static RaycastHit[] RaycastAll(Ray ray, float maxDistance)
 		{
 			List<RaycastHit> hits = new List<RaycastHit>();
 			foreach (Collider collider in Engine.objects.SelectMany(o => o.components.OfType<Collider>()).ToArray())
 			{
 				RaycastHit hit;
-				if (collider.Raycast(new Ray(origin, direction), out hit, maxDistance))
+				if (collider.Raycast(ray, out hit, maxDistance))
 					hits.Add(hit);
 			}
 			return hits.ToArray();
