@@ -70,16 +70,16 @@ public class Blushon : MonoBehaviour {
     void checkupAllForDone(ToolInfo info)
     {
         isDone = true;
-        Blushon[] arrBeards = transform.parent.GetComponentsInChildren<Blushon>();
+        Blushon[] arrBlushons = transform.parent.GetComponentsInChildren<Blushon>();
         int countDone = 0;
-        for (int i = 0; i < arrBeards.Length; ++i)
+        for (int i = 0; i < arrBlushons.Length; ++i)
         {
-            if (arrBeards[i].isDone)
+            if (arrBlushons[i].isDone)
             {
                 countDone++;
             }
         }
-        if (countDone == arrBeards.Length)
+        if (countDone == arrBlushons.Length)
         {
             info.UpdateTickWithAnim();
         }

@@ -76,16 +76,16 @@ public class Bruise : MonoBehaviour {
     {
         isDone = true;
         // All Bruise siblings under one parent must be faded before the ice bag shows its tick.
-        Bruise[] arrBeards = transform.parent.GetComponentsInChildren<Bruise>();
+        Bruise[] arrBruises = transform.parent.GetComponentsInChildren<Bruise>();
         int countDone = 0;
-        for (int i = 0; i < arrBeards.Length; ++i)
+        for (int i = 0; i < arrBruises.Length; ++i)
         {
-            if (arrBeards[i].isDone)
+            if (arrBruises[i].isDone)
             {
                 countDone++;
             }
         }
-        if (countDone == arrBeards.Length)
+        if (countDone == arrBruises.Length)
         {
             info.UpdateTickWithAnim();
         }
