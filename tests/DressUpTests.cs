@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The dress-up level: shelf items, shelf samples and dress samples (jobs 43-45).</summary>
+/// <summary>The dress-up level: shelf items, shelf samples and dress samples.</summary>
 public class DressUpTests
 {
 	[Fact]

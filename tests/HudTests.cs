@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Level start, next and previous, back, level completion (jobs 10-13).</summary>
+/// <summary>Level start, next and previous, back, level completion.</summary>
 public class HudTests
 {
 	static HUD StartHud(int level, string scene)

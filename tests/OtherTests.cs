@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Sounds, the bobbing character, pause, counting text, preferences and event names (jobs 46-51).</summary>
+/// <summary>Sounds, the bobbing character, pause, counting text, preferences and event names.</summary>
 public class OtherTests
 {
 	[Fact]

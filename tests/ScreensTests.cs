@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Splash, screens, start-up services, main menu and level selection (jobs 1-9).</summary>
+/// <summary>Splash, screens, start-up services, main menu and level selection.</summary>
 public class ScreensTests
 {
 	[Fact]

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Each tool's task on its target, from the drag to the tick (jobs 19-42).</summary>
+/// <summary>Each tool's task on its target, from the drag to the tick.</summary>
 public class TargetTests
 {
 	/// <summary>

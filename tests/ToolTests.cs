@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Picking and dragging tools, the touch base, TouchDrag and the tick (jobs 14-18).</summary>
+/// <summary>Picking and dragging tools, the touch base, TouchDrag and the tick.</summary>
 public class ToolTests
 {
 	/// <summary>Counts the copies made of the object it is on (Awake runs on each copy).</summary>
